@@ -44,10 +44,9 @@ namespace GraphViewer
 
                 CompilerResults results = vbCodeProvider.CompileAssemblyFromSource(oParams, source);
 
-                // On a compile error, _expression already holds the new text but _method still
-                // belongs to the earlier formula, or is null on a first failure. Later calls with
-                // this text then use that method.
-                if (results.Errors.Count > 0) return 0;
+                // On a compile error the earlier method is dropped, so later calls with this text
+                // throw.
+                if (results.Errors.Count > 0) { _method = null; return 0; }
                 _assembly = results.CompiledAssembly;
                 //Kompilieren, Klasse instanzieren
                 _type = _assembly.GetType("Calc");

@@ -151,8 +151,7 @@ namespace GraphViewer
                     }
                 }
 
-                // Runs from -20 to 15, so the label 20 on the negative side is never drawn.
-                for (int i = -20; i < 20; i+=5)
+                for (int i = -20; i < 21; i+=5)
                 {
                     if (i == 0)
                     {
@@ -364,10 +363,9 @@ namespace GraphViewer
             if (dlg.ShowDialog() == true)
             {
                 dlg.PrintVisual(cont, "GraphViewer");
-                // The caption is removed only after a print; if the dialog is cancelled it stays
-                // on the canvas until the next redraw.
-                cont.Children.Remove(rect);
             }
+            // The caption is removed whether the dialog prints or is cancelled.
+            cont.Children.Remove(rect);
         }
         /// <summary>
         /// sldzoom_ValueChanged

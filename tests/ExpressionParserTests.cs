@@ -31,6 +31,7 @@ namespace GraphViewer.Tests
             Assert.Equal(4, ExpressionParser.Calc("X*X", 2));
             Assert.Equal(0, ExpressionParser.Calc("", 2));
             Assert.Equal(0, ExpressionParser.Calc("X**", 2));
+            Assert.ThrowsAny<Exception>(() => ExpressionParser.Calc("X**", 2));
         }
 
         /// <summary>
