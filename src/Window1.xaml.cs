@@ -385,12 +385,16 @@ namespace GraphViewer
             if (e.LeftButton == MouseButtonState.Pressed)
             {
                 // Each click adds 0.1. Repeated double additions drift, so the 2.01 and 0.25
-                // limits allow for rounding.
+                // limits allow for rounding. A step past a limit is undone, so zoom stays the
+                // one drawn.
                 if (zoom < 2)
                 {
                     zoom = zoom + 0.1;
                     if(zoom > 2.01)
+                    {
+                        zoom = zoom - 0.1;
                         return;
+                    }
                     Calculate();
                 }
             }
@@ -400,7 +404,10 @@ namespace GraphViewer
                 {
                     zoom = zoom - (0.1);
                     if(zoom < 0.25)
+                    {
+                        zoom = zoom + 0.1;
                         return;
+                    }
                     Calculate();
                 }
             }
