@@ -54,8 +54,7 @@ namespace GraphViewer
                 _object = Activator.CreateInstance(_type);
             }
             // Invoke throws if _method is null; Calculate catches this and reports an input error.
-            double ret = Convert.ToDouble(_method.Invoke(_object, new object[] { x }));
-            return ret;
+            return Convert.ToDouble(_method.Invoke(_object, new object[] { x }));
         }
     }
 }

@@ -239,8 +239,7 @@ namespace GraphViewer
         {
            
                 ErstelleKOSystem();
-                string a = tbFormel.Text;
-                if (a == "")
+                if (tbFormel.Text == "")
                     return;
 
                 try
