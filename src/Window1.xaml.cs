@@ -143,7 +143,7 @@ namespace GraphViewer
                         rect.Stroke = System.Windows.Media.Brushes.Black;
                         rect.StrokeThickness = 1;
                         rect.Fill = vbrush;
-                        rect.SetValue(Canvas.LeftProperty, (double)cont.ActualWidth / 2 + 5);
+                        rect.SetValue(Canvas.LeftProperty, cont.ActualWidth / 2 + 5);
                         // Bottom is offset by 10, half the 20 px box, so the label box is centred
                         // on its grid line.
                         rect.SetValue(Canvas.BottomProperty, cont.ActualHeight / 2 + (i * cmFactor * zoom) - 10);
@@ -176,7 +176,7 @@ namespace GraphViewer
                         rect.StrokeThickness = 1;
                         rect.Fill = vbrush;
                         
-                        rect.SetValue(Canvas.BottomProperty, (double)cont.ActualHeight / 2 - 25);
+                        rect.SetValue(Canvas.BottomProperty, cont.ActualHeight / 2 - 25);
                         rect.SetValue(Canvas.RightProperty, cont.ActualWidth / 2 + (i * cmFactor * zoom) - 10);
                         cont.Children.Add(rect);
                     }
@@ -401,7 +401,7 @@ namespace GraphViewer
             {
                 if (zoom > 0.25)
                 {
-                    zoom = zoom - (0.1);
+                    zoom = zoom - 0.1;
                     if(zoom < 0.25)
                     {
                         zoom = zoom + 0.1;
