@@ -338,18 +338,18 @@ namespace GraphViewer
         /// </summary>
         private void btnPrint_Click(object sender, RoutedEventArgs e)
         {
-            Label Xlabel = new Label();
-            Xlabel.FontSize = 15;
-            Xlabel.Content = "Graph von: " + tbFormel.Text;
-            Xlabel.Background = Brushes.White;
+            Label captionLabel = new Label();
+            captionLabel.FontSize = 15;
+            captionLabel.Content = "Graph von: " + tbFormel.Text;
+            captionLabel.Background = Brushes.White;
 
             VisualBrush vbrush = new VisualBrush();
-            vbrush.Visual = Xlabel;
+            vbrush.Visual = captionLabel;
 
             Rectangle rect = new Rectangle();
             rect.Height = 20;
             // The caption box width is guessed at 10 px per character.
-            rect.Width = Xlabel.Content.ToString().Length * 10;
+            rect.Width = captionLabel.Content.ToString().Length * 10;
             rect.Stroke = System.Windows.Media.Brushes.Black;
             rect.StrokeThickness = 1;
             rect.Fill = vbrush;
